@@ -1,0 +1,52 @@
+using System;
+using System.Web;
+using System.Web.Services;
+using System.Web.UI;
+using CRM.Common;
+
+namespace CRM.HttpHandler
+{
+    public class LoginOutHandler : IHttpHandler
+    {
+        public void ProcessRequest(HttpContext context)
+        {
+            string url_ = context.Request.Url.AbsoluteUri.ToLower();//原始域名
+            
+
+            string bossname_ = "";
+
+            if (url_ != "")
+            {
+                string endCode_ = url_.Replace("http://", "");
+
+                bossname_ = endCode_.Split('.')[0];
+            }
+
+            if (bossname_ != "")
+            {   
+                string check=InitData.CheckBossNameExistence(bossname_);
+
+                if (check == "1")
+                {
+                    context.Response.Redirect(url_);                    
+                }               
+                else
+                {
+                    context.Response.Redirect("index.aspx");
+                }               
+            }
+            else
+            {
+                context.Response.Redirect("index.aspx");
+            }
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+}
