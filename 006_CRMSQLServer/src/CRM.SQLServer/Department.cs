@@ -14,6 +14,7 @@ namespace CRM.SQLServer
         #region IDepartment 成员
 
         private const string SQL_SELECT_Department = "select * from 公司部门表 where cid=@cid ";
+        private const string SQL_SELECT_DepartmentAll = "select * from 公司部门表";
         private const string SQL_SELECT_DepartmentById = " and  id=@id ";
         private const string SQL_SELECT_DepartmentByFid = " and 上级部门=@上级部门";
         private const string SQL_UPDATE_Department = "update 公司部门表 set 部门名称=@部门名称,序号=@序号,上级部门=@上级部门 where id=@id";
@@ -26,7 +27,7 @@ namespace CRM.SQLServer
         {
             IList<DepartmentInfo> departmentinfos = new List<DepartmentInfo>();
             
-            using (SqlDataReader reader = SqlHelper.ExecuteReader(SqlHelper.connstr, System.Data.CommandType.Text, SQL_SELECT_Department, null))
+            using (SqlDataReader reader = SqlHelper.ExecuteReader(SqlHelper.connstr, System.Data.CommandType.Text, SQL_SELECT_DepartmentAll, null))
             {
                 while (reader.Read())
                 {

@@ -17,7 +17,7 @@ namespace CRM.SQLServer
         //修改
         const string SQL_UPDATE_EmployeesRight = "update 员工权限表 set 权限组名称=@权限组名称,权限=@权限,序号=@序号,部门权限=@部门权限,员工权限=@员工权限 where id=@id";
         //添加
-        const string SQL_ADD_EmployeesRight = "insert into 员工权限表(cid,权限组名称,序号,部门权限,员工权限) values(@cid,@权限组名称,@序号,@部门权限,@员工权限)";
+        const string SQL_ADD_EmployeesRight = "insert into 员工权限表(cid,权限组名称,权限,序号,部门权限,员工权限) values(@cid,@权限组名称,@权限,@序号,@部门权限,@员工权限)";
         //删除
         const string SQL_DELETE_EmployeesRightById = "delete from 员工权限表 where id=@id";
 

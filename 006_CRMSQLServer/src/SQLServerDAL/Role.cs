@@ -16,6 +16,7 @@ namespace CRM.SQLServer
     public class Role : IRole
     {
         private const String SQL_SELECT_Role = "select * from 员工角色表 where cid=@cid ";
+        private const String SQL_SELECT_RoleAll = "select * from 员工角色表";
         private const String SQL_SELECT_RoleById = " and  id=@id ";
         private const String SQL_SELECT_RoleByFid = " and 上级角色=@上级角色";
         private const String SQL_UPDATE_Role = "update 员工角色表 set 角色名称=@角色名称,序号=@序号,上级角色=@上级角色 where id=@id";
@@ -24,7 +25,7 @@ namespace CRM.SQLServer
         public IList<RoleInfo> GetRole()
         {
             IList<RoleInfo> ilist = new List<RoleInfo>();
-            SqlDataReader sdr = SqlHelper.ExecuteReader(SqlHelper.connstr, CommandType.Text, SQL_SELECT_Role);
+            SqlDataReader sdr = SqlHelper.ExecuteReader(SqlHelper.connstr, CommandType.Text, SQL_SELECT_RoleAll);
             try
             {
                 while (sdr.Read())
