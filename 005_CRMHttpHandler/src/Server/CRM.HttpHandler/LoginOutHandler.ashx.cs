@@ -28,7 +28,7 @@ namespace CRM.HttpHandler
 
                 if (check == "1")
                 {
-                    context.Response.Redirect(url_);                    
+                    context.Response.Redirect(InitData.CheckBossNameUrl(bossname_));
                 }               
                 else
                 {

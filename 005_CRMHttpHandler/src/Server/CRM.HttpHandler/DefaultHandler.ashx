@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="DefaultHandler.ashx.cs" Class="CRM.HttpHandler.DefaultHandler" %>

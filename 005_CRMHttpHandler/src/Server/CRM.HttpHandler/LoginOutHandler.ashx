@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="LoginOutHandler.ashx.cs" Class="CRM.HttpHandler.LoginOutHandler" %>
