@@ -10,7 +10,7 @@ static class SqlTranslator
 
     public static string Translate(string sql)
     {
-        if (Regex.IsMatch(sql, @"^\s*create\s+table\b", Options))
+        if (Regex.IsMatch(sql, @"\bcreate\s+table\b", Options))
         {
             // SQLite numbers rows only for a column declared "integer primary key".
             sql = Regex.Replace(sql, @"\bint\s+identity\s*\(\s*1\s*,\s*1\s*\)\s+primary\s+key", "integer primary key", Options);
