@@ -23,7 +23,9 @@ namespace CRM.DBUtility
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                return cmd.ExecuteNonQuery();
+                int rows = cmd.ExecuteNonQuery();
+                cmd.Parameters.Clear();
+                return rows;
             }
         }
 
@@ -36,7 +38,9 @@ namespace CRM.DBUtility
             try
             {
                 SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                return cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                SqlDataReader reader = cmd.ExecuteReader(CommandBehavior.CloseConnection);
+                cmd.Parameters.Clear();
+                return reader;
             }
             catch
             {
@@ -53,7 +57,9 @@ namespace CRM.DBUtility
             using (SqlConnection conn = new SqlConnection(connectionString))
             {
                 SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
-                return cmd.ExecuteScalar();
+                object value = cmd.ExecuteScalar();
+                cmd.Parameters.Clear();
+                return value;
             }
         }
 
@@ -67,13 +73,14 @@ namespace CRM.DBUtility
                 SqlCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters);
                 DataSet ds = new DataSet();
                 new SqlDataAdapter(cmd).Fill(ds);
+                cmd.Parameters.Clear();
                 return ds;
             }
         }
         #endregion
 
         /// <summary>
-        /// 打开连接并准备命令，只加入数组中存在的参数
+        /// 打开连接并准备命令，只加入数组中存在的参数；执行后清空参数，调用方可把同一参数再用于下一条命令
         /// </summary>
         private static SqlCommand PrepareCommand(SqlConnection conn, CommandType cmdType, string cmdText, SqlParameter[] cmdParms)
         {
