@@ -205,17 +205,6 @@ namespace CRM.Tests
         #endregion
 
         #region 客户联系、提醒
-        /// <summary>
-        /// 三家客户，各属一个业务员，在 1 号、11 号、21 号，返回客户 id
-        /// </summary>
-        static int[] ThreeClients(int cid, string[] sales)
-        {
-            var bll = new CRM.BLL.ClientBasic();
-            for (int i = 0; i < 3; i++)
-                bll.ClientBasicAdd(Client(cid, "客户" + i, int.Parse(sales[i]), province: i == 0 ? 1 : 2, city: 10 + i));
-            return bll.GetClientBasicByEids(sales).OrderBy(x => x.客户名称).Select(x => x.ID).ToArray();
-        }
-
         [Fact]
         public void ClientContact_add_read_edit_delete()
         {

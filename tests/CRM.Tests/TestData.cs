@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Threading;
 using CRM.DBUtility;
 using CRM.Model;
@@ -32,6 +33,17 @@ namespace CRM.Tests
         public static ClientBasicInfo Client(int cid, string name, int sales, int province = 1, int city = 1, int type = 1)
         {
             return new ClientBasicInfo(0, cid, name, "010-1", "010-2", "王" + name, "139", "北京路1号", "a@crm.example", sales, type, 1, 1, 1, "备注", "部门", "经理", province, city, DateTime.Now, 1);
+        }
+
+        /// <summary>
+        /// 客户0、客户1、客户2 各属 sales 中的一个业务员（省份 1、2、2，地区 10、11、12），返回其 id
+        /// </summary>
+        public static int[] ThreeClients(int cid, string[] sales)
+        {
+            var bll = new CRM.BLL.ClientBasic();
+            for (int i = 0; i < 3; i++)
+                bll.ClientBasicAdd(Client(cid, "客户" + i, int.Parse(sales[i]), province: i == 0 ? 1 : 2, city: 10 + i));
+            return bll.GetClientBasicByEids(sales).OrderBy(x => x.客户名称).Select(x => x.ID).ToArray();
         }
 
         public static ClientContactInfo Contact(int cid, int clientId, int sales, DateTime added, int rate = 1, int feedback = 1, int contactType = 1)
