@@ -1,7 +1,6 @@
 // Part of the SQL Server stand-in (see Program.cs): turns the T-SQL that the CRM sends into SQLite's dialect.
 // Only what the project's SQL uses and SQLite does not take as it is, and what SQL Server does that the code
 // relies on (text compared without regard to case).
-using System.Text;
 using System.Text.RegularExpressions;
 
 static class SqlTranslator
@@ -44,13 +43,8 @@ static class SqlTranslator
                 else if (depth == 0 && IsWord(sql, end, "from")) break;
             }
             items.Add(sql.Substring(itemStart, end - itemStart));
-            var list = new StringBuilder();
-            foreach (string item in items)
-            {
-                Match alias = Regex.Match(item, @"^(\s*)([\p{L}_][\p{L}\p{N}_]*)\s*=(?![=<>])\s*(.*?)(\s*)$", RegexOptions.Singleline);
-                list.Append(list.Length > 0 ? "," : "");
-                list.Append(alias.Success ? alias.Groups[1].Value + alias.Groups[3].Value + " as " + alias.Groups[2].Value + alias.Groups[4].Value : item);
-            }
+            string list = string.Join(",", items.Select(item =>
+                Regex.Replace(item, @"^(\s*)([\p{L}_][\p{L}\p{N}_]*)\s*=(?![=<>])\s*(.*?)(\s*)$", "$1$3 as $2$4", RegexOptions.Singleline)));
             sql = sql.Substring(0, start) + list + sql.Substring(end);
         }
         return sql;
