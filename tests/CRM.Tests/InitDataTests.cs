@@ -118,9 +118,9 @@ namespace CRM.Tests
             string c = cid.ToString();
             int admin = AddEmployee(cid, "admin" + cid, rightGroup: AddRightGroup(cid, "管理员"));
             int agentGroup = AddRightGroup(cid, "代理");
-            int agent = AddEmployee(cid, "agent" + cid, rightGroup: agentGroup);
-            int member = AddEmployee(cid, "member" + cid, department: agent);
-            int lone = AddEmployee(cid, "lone" + cid, rightGroup: agentGroup);
+            int agent = AddEmployee(cid, "agent" + cid, department: cid * 10 + 1, rightGroup: agentGroup);
+            int member = AddEmployee(cid, "member" + cid, department: cid * 10 + 1);
+            int lone = AddEmployee(cid, "lone" + cid, department: cid * 10 + 2, rightGroup: agentGroup);
             int plainGroup = AddRightGroup(cid, "一般客户");
             int plain = AddEmployee(cid, "plain" + cid, rightGroup: plainGroup);
             int other = AddEmployee(cid, "other" + cid, rightGroup: AddRightGroup(cid, "其他"));
@@ -129,7 +129,7 @@ namespace CRM.Tests
             int[] everyone = { admin, agent, member, lone, plain, other, boss };
 
             Assert.Equal(everyone.Where(e => e != boss).OrderBy(e => e), look(admin));
-            Assert.Equal(new[] { member }, look(agent));
+            Assert.Equal(new[] { agent, member }, look(agent));
             Assert.Equal(new[] { lone }, look(lone));
             Assert.Equal(new[] { plain }, look(plain));
             Assert.Equal(everyone.OrderBy(e => e), look(other));

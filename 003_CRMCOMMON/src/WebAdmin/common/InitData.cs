@@ -306,7 +306,7 @@ namespace CRM.Common
                         myParam = new SqlParameter("cid", cid);
                         break;
                     case "代理":
-                        sql = "select eid from 员工表 where 部门=@eid";
+                        sql = "select eid from 员工表 where 部门=(select 部门 from 员工表 where eid=@eid)";
                         break;
                     case "一般客户":
                         sql = "select eid=@eid";
