@@ -5,13 +5,12 @@
 #   ./run.sh test    the same, then every test, then stops them
 set -eu
 cd "$(dirname "$0")"
-site=$PWD/005_CRMHttpHandler/src/Server
 state=$(mktemp -d /tmp/crm.XXXXXX)
 chmod 755 "$state"
 pids=()
 
 stop() {
-    nginx -p "$state/" -c "$site/nginx.conf" -s stop 2>/dev/null || true
+    nginx -p "$state/" -c "$PWD/nginx.conf" -s stop 2>/dev/null || true
     for pid in "${pids[@]}"; do kill "$pid" 2>/dev/null || true; done
     wait 2>/dev/null || true
     rm -rf "$state"
@@ -32,10 +31,10 @@ dotnet build CRM.sln -nologo -v q
 dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll 14330 db/schema.sql > "$state/sqlserver.log" 2>&1 &
 pids+=($!)
 wait_port 14330
-fastcgi-mono-server4 /applications=/:"$site/CRM.HttpHandler" /socket=tcp:127.0.0.1:9089 > "$state/fastcgi.log" 2>&1 &
+fastcgi-mono-server4 /applications=/:"$PWD/CRM.HttpHandler" /socket=tcp:127.0.0.1:9089 > "$state/fastcgi.log" 2>&1 &
 pids+=($!)
 wait_port 9089
-nginx -p "$state/" -c "$site/nginx.conf"
+nginx -p "$state/" -c "$PWD/nginx.conf"
 wait_port 8089
 
 case "${1:-start}" in
