@@ -52,7 +52,7 @@ namespace CRM.Common
         private const string SQL_SELECT_ClientRateNameById = "select 进度名称 from 客户进度表 where id=@id ";
         private const string SQL_SELECT_ClientPhaseID = "select id from 客户阶段表 where cid=@cid and 客户阶段=@客户阶段";
 
-        #region 获取跟踪阶段表(关键)
+        #region 获取跟踪阶段表
             /// <summary>
             /// 获取跟踪阶段表
             /// </summary>
@@ -205,7 +205,7 @@ namespace CRM.Common
 
         #region 通过eid查看员工权限
         /// <summary>
-        /// 通过读取员工权限表中的权限来显示各个功能是否可用(完成)
+        /// 通过读取员工权限表中的权限来显示各个功能是否可用
         /// </summary>
         public static DataTable GetEmployeesRight(string eid)
         {
@@ -229,7 +229,7 @@ namespace CRM.Common
 
         #region 查询部门信息
         /// <summary>
-        /// 查询部门信息(完成)
+        /// 查询部门信息
         /// </summary>
         public static DataTable GetDepartmentByCid(string cid)
         {
@@ -241,7 +241,7 @@ namespace CRM.Common
 
         #region 查询角色信息
         /// <summary>
-        /// 查询角色信息(完成)
+        /// 查询角色信息
         /// </summary>
         public static DataTable GetRoleByCid(string cid)
         {
@@ -253,7 +253,7 @@ namespace CRM.Common
 
         #region 查询所有的权限
         /// <summary>
-        /// 查询所有的权限(完成)
+        /// 查询所有的权限
         /// </summary>
         public static DataTable GetRightByCid(string cid)
         {
@@ -263,7 +263,7 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 获取省份列表(完成)
+        #region 获取省份列表
         /// <summary>
         /// 获取省份列表
         /// </summary>
@@ -275,9 +275,9 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 获取地区列表(完成)
+        #region 获取地区列表
         /// <summary>
-        /// 获取地区列表(完成)
+        /// 获取地区列表
         /// </summary>
         public static DataTable GetCityByProvince(string 省份)
         {
@@ -289,7 +289,7 @@ namespace CRM.Common
 
         #region 获取该员工可以查看的员工
         /// <summary>
-        /// 获取该员工可以查看的员工(完成)
+        /// 获取该员工可以查看的员工
         /// </summary>
         public static string[] GetEmployeesLookRightEids(string eid, string cid)
         {
@@ -338,7 +338,7 @@ namespace CRM.Common
 
         #region 获取员工姓名
         /// <summary>
-        /// 获取员工姓名(完成)
+        /// 获取员工姓名
         /// </summary>
         public static string GetSalesName(string eid)
         {
@@ -364,9 +364,9 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 根据cid查询所有员工(完成)
+        #region 根据cid查询所有员工
         /// <summary>
-        ///  根据cid查询所有员工(完成)
+        ///  根据cid查询所有员工
         /// </summary>
         public static DataTable GetSalesByCid(string cid)
         {
@@ -376,9 +376,9 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 获取客户名称(完成)
+        #region 获取客户名称
         /// <summary>
-        /// 获取客户名称(完成)
+        /// 获取客户名称
         /// </summary>
         public static string GetClientName(string id)
         {
@@ -408,7 +408,7 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 检测是否已经存在该客户(完成)
+        #region 检测是否已经存在该客户
         /// <summary>
         /// 检测是否已经存在该客户
         /// </summary>
@@ -428,7 +428,7 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 检测登录名是否存在(完成)
+        #region 检测登录名是否存在
         /// <summary>
         /// 检测登录名是否存在
         /// </summary>
@@ -515,7 +515,7 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 根据部门ID获取名称(完成)
+        #region 根据部门ID获取名称
         /// <summary>
         /// 根据部门ID获取名称
         /// </summary>
@@ -531,9 +531,9 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 根据角色ID获取名称(完成)
+        #region 根据角色ID获取名称
         /// <summary>
-        /// 根据角色ID获取名称(完成)
+        /// 根据角色ID获取名称
         /// </summary>
         public static string GetRoleNameByID(string id)
         {
@@ -576,9 +576,9 @@ namespace CRM.Common
         }
         #endregion
 
-        #region 获取最后联系日期(完成)
+        #region 获取最后联系日期
         /// <summary>
-        /// 获取最后联系日期(完成)
+        /// 获取最后联系日期
         /// </summary>
         public static DateTime GetContactLastTime(string cid, string ClientID)
         {
