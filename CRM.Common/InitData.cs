@@ -281,9 +281,9 @@ namespace CRM.Common
         /// </summary>
         public static DataTable GetCityByProvince(string 省份)
         {
-            SqlParameter myParam_cid = new SqlParameter("省份", 省份);
+            SqlParameter myParam_省份 = new SqlParameter("省份", 省份);
 
-            return SqlHelper.ExecuteDataSet(SqlHelper.connstr, CommandType.Text, SQL_SELECT_CityByProvince, myParam_cid).Tables[0];
+            return SqlHelper.ExecuteDataSet(SqlHelper.connstr, CommandType.Text, SQL_SELECT_CityByProvince, myParam_省份).Tables[0];
         }
         #endregion
 
@@ -434,14 +434,14 @@ namespace CRM.Common
         /// </summary>
         public static string CheckLoginNameExistence(string LoginName)
         {
-            string LoginNameExsit = "";
+            string LoginNameExist = "";
             SqlParameter myParameters = new SqlParameter("登录名", LoginName);
-            object checkLone = SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, SQL_SELECT_LoginNameExistence, myParameters);
-            if (null != checkLone)
-                LoginNameExsit = checkLone.ToString();
+            object checkLoginNameExistence = SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, SQL_SELECT_LoginNameExistence, myParameters);
+            if (null != checkLoginNameExistence)
+                LoginNameExist = checkLoginNameExistence.ToString();
             else
-                LoginNameExsit = "";
-            return LoginNameExsit;
+                LoginNameExist = "";
+            return LoginNameExist;
         }
         #endregion
 
@@ -586,9 +586,9 @@ namespace CRM.Common
             SqlParameter[] myParameters = new SqlParameter[2];
             myParameters[0] = new SqlParameter("cid", cid);
             myParameters[1] = new SqlParameter("客户ID", ClientID);
-            object checkclientExistence = SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, SQL_SELECT_Contact_LastTime, myParameters);
-            if (null != checkclientExistence)
-                myDateTime = DateTime.Parse(checkclientExistence.ToString());
+            object contactLastTime = SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, SQL_SELECT_Contact_LastTime, myParameters);
+            if (null != contactLastTime)
+                myDateTime = DateTime.Parse(contactLastTime.ToString());
             else
                 myDateTime = DateTime.Parse("1900-1-1");
             return myDateTime;
