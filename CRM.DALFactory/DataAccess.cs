@@ -18,8 +18,8 @@ namespace CRM.DALFactory
         /// <returns>菜单操作类DAL</returns>
         public static CRM.IDAL.Imenu CreateMenu()
         {
-            string ClassNamespace = path + ".Menu";
-            return (CRM.IDAL.Imenu)Assembly.Load(path).CreateInstance(ClassNamespace);
+            string className = path + ".Menu";
+            return (CRM.IDAL.Imenu)Assembly.Load(path).CreateInstance(className);
         }
         /// <summary>
         /// 创建客户基本信息操作类DAL
@@ -27,8 +27,8 @@ namespace CRM.DALFactory
         /// <returns>客户基本信息操作类DAL</returns>
         public static CRM.IDAL.IClientBasic CreateClientBasic()
         {
-            string classNamaspace = path + ".ClientBasic";
-            return (CRM.IDAL.IClientBasic)Assembly.Load(path).CreateInstance(classNamaspace);
+            string className = path + ".ClientBasic";
+            return (CRM.IDAL.IClientBasic)Assembly.Load(path).CreateInstance(className);
         }
         /// <summary>
         /// 创建部门操作类DAL
