@@ -18,9 +18,9 @@ namespace CRM.HttpHandler
             if (url_ != "")
             {
                 //解析bossname
-                string endCode_ = url_.Replace("http://", "");
+                string hostAndPath_ = url_.Replace("http://", "");
 
-                bossname_ = endCode_.Split('.')[0];
+                bossname_ = hostAndPath_.Split('.')[0];
             }
 
             if (bossname_ != "")

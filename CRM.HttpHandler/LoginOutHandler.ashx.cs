@@ -17,9 +17,9 @@ namespace CRM.HttpHandler
 
             if (url_ != "")
             {
-                string endCode_ = url_.Replace("http://", "");
+                string hostAndPath_ = url_.Replace("http://", "");
 
-                bossname_ = endCode_.Split('.')[0];
+                bossname_ = hostAndPath_.Split('.')[0];
             }
 
             if (bossname_ != "")
