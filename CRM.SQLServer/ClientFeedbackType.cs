@@ -27,8 +27,8 @@ namespace CRM.SQLServer
             {
                 while (reader.Read())
                 {
-                    ClientFeedbackTypeInfo ss = new ClientFeedbackTypeInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2),reader.GetInt32(3));
-                    ClientFeedbackTypelist.Add(ss);
+                    ClientFeedbackTypeInfo clientFeedbackTypeinfo = new ClientFeedbackTypeInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2),reader.GetInt32(3));
+                    ClientFeedbackTypelist.Add(clientFeedbackTypeinfo);
                 }
             }
             return ClientFeedbackTypelist;
@@ -42,8 +42,8 @@ namespace CRM.SQLServer
             {
                 while (reader.Read())
                 {
-                    ClientFeedbackTypeInfo ss = new ClientFeedbackTypeInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3));
-                    ClientFeedbackTypelist.Add(ss);
+                    ClientFeedbackTypeInfo clientFeedbackTypeinfo = new ClientFeedbackTypeInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3));
+                    ClientFeedbackTypelist.Add(clientFeedbackTypeinfo);
                 }
             }
             return ClientFeedbackTypelist;

@@ -26,8 +26,8 @@ namespace CRM.SQLServer
             {
                 while (reader.Read())
                 {
-                    ClientGoodsInfo ss = new ClientGoodsInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3),reader.GetInt32(4), reader.GetInt32(5));
-                    ClientGoodslist.Add(ss);
+                    ClientGoodsInfo clientGoodsinfo = new ClientGoodsInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3),reader.GetInt32(4), reader.GetInt32(5));
+                    ClientGoodslist.Add(clientGoodsinfo);
                 }
             }
             return ClientGoodslist;
@@ -41,8 +41,8 @@ namespace CRM.SQLServer
             {
                 while (reader.Read())
                 {
-                    ClientGoodsInfo ss = new ClientGoodsInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3), reader.GetInt32(4), reader.GetInt32(5));
-                    ClientGoodslist.Add(ss);
+                    ClientGoodsInfo clientGoodsinfo = new ClientGoodsInfo(reader.GetInt32(0), reader.GetInt32(1), reader.GetString(2), reader.GetInt32(3), reader.GetInt32(4), reader.GetInt32(5));
+                    ClientGoodslist.Add(clientGoodsinfo);
                 }
             }
             return ClientGoodslist;

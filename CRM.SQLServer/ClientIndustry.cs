@@ -38,8 +38,8 @@ namespace CRM.SQLServer
             {
                 while (sdr.Read())
                 {
-                    ClientIndustryInfo clientIndustry1 = new ClientIndustryInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetString(2), sdr.GetInt32(3));
-                                            clientIndustry.Add(clientIndustry1);
+                    ClientIndustryInfo clientIndustryinfo = new ClientIndustryInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetString(2), sdr.GetInt32(3));
+                    clientIndustry.Add(clientIndustryinfo);
                 }
             }
 
@@ -61,8 +61,8 @@ namespace CRM.SQLServer
             {
                 while (sdr.Read())
                 {
-                    ClientIndustryInfo clientIndustry1 = new ClientIndustryInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetString(2), sdr.GetInt32(3));
-                    clientIndustry.Add(clientIndustry1);
+                    ClientIndustryInfo clientIndustryinfo = new ClientIndustryInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetString(2), sdr.GetInt32(3));
+                    clientIndustry.Add(clientIndustryinfo);
                 }
             }
 

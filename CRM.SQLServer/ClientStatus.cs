@@ -23,17 +23,17 @@ namespace CRM.SQLServer
         /// <param name="cid"></param>
         public IList<Model.ClientStatusInfo> GetClientStatusByCid(string cid)
         {
-            IList<Model.ClientStatusInfo> ind_clientstatus = new List<Model.ClientStatusInfo>();
+            IList<Model.ClientStatusInfo> ilclientstatuslist = new List<Model.ClientStatusInfo>();
             SqlParameter param = new SqlParameter("cid", cid);
             using (SqlDataReader sqldr = SqlHelper.ExecuteReader(SqlHelper.connstr, CommandType.Text, SQL_SELECT_ClientStatus + SQL_SELECT_ClientStatusByCid, param))
             {
                 while (sqldr.Read())
                 {
                     Model.ClientStatusInfo clientstateinfo = new Model.ClientStatusInfo(sqldr.GetInt32(0), sqldr.GetInt32(1), sqldr.GetString(2), sqldr.GetInt32(3));
-                    ind_clientstatus.Add(clientstateinfo);
+                    ilclientstatuslist.Add(clientstateinfo);
                 }
             }
-            return ind_clientstatus;
+            return ilclientstatuslist;
         }
 
         /// <summary>
