@@ -48,8 +48,7 @@ namespace CRM.Common
 "R"};
         static CONSTANTVALUE()
         {
-            DateTime ss = DateTime.Now;
-            TodaysDate = ss.ToString("dd/MM/yyyy");
+            TodaysDate = DateTime.Now.ToString("dd/MM/yyyy");
         }
     }
 }

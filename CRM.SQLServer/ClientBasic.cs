@@ -85,8 +85,7 @@ namespace CRM.SQLServer
                 for (int i = 1; i < eids.Length - 1; i++)
                 {
                     sqlconditions = sqlconditions + " or 业务员=@业务员" + i;
-                    string sqldatabaseparam = "业务员" + i;
-                    sqlparams[i] = new SqlParameter(sqldatabaseparam, eids[i]);
+                    sqlparams[i] = new SqlParameter("业务员" + i, eids[i]);
                 }
                 sqlconditions = sqlconditions + " or 业务员=@业务员" + eids.Length + ")";
                 sqlparams[eids.Length - 1] = new SqlParameter("业务员" + eids.Length, eids[eids.Length - 1]);
@@ -199,8 +198,7 @@ namespace CRM.SQLServer
                 for (int i = 1; i < eids.Length - 1; i++)
                 {
                     sqlconditions = sqlconditions + " or 业务员=@业务员" + i;
-                    string sqldatabaseparam = "业务员" + i;
-                    sqlparams[i] = new SqlParameter(sqldatabaseparam, eids[i]);
+                    sqlparams[i] = new SqlParameter("业务员" + i, eids[i]);
                 }
                 sqlconditions = sqlconditions + " or 业务员=@业务员" + eids.Length + ")";
                 sqlparams[eids.Length - 1] = new SqlParameter("业务员" + eids.Length, eids[eids.Length - 1]);

@@ -71,17 +71,17 @@ namespace CRM.SQLServer
         {
             SqlParameter para =  new SqlParameter("id",id);
 
-            IList<ClientContactInfo> clientsInfo = new List<ClientContactInfo>();
+            IList<ClientContactInfo> contactsInfo = new List<ClientContactInfo>();
             using (SqlDataReader sdr = SqlHelper.ExecuteReader(SqlHelper.connstr, CommandType.Text, SQL_SELECT_ClientContact + SQL_SELECT_ClientContactByID + OrderBy, para))
             {
                 while (sdr.Read())
                 {
-                    ClientContactInfo clientsinfo = new ClientContactInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetInt32(2), sdr.GetInt32(3), sdr.GetString(4), sdr.GetString(5), sdr.GetString(6), sdr.GetDateTime(7), sdr.GetInt32(8), sdr.GetInt32(9), sdr.GetDateTime(10), sdr.GetDateTime(11), sdr.GetInt32(12), sdr.GetInt32(13), sdr.GetInt32(14));
-                    clientsInfo.Add(clientsinfo);
+                    ClientContactInfo contactsinfo = new ClientContactInfo(sdr.GetInt32(0), sdr.GetInt32(1), sdr.GetInt32(2), sdr.GetInt32(3), sdr.GetString(4), sdr.GetString(5), sdr.GetString(6), sdr.GetDateTime(7), sdr.GetInt32(8), sdr.GetInt32(9), sdr.GetDateTime(10), sdr.GetDateTime(11), sdr.GetInt32(12), sdr.GetInt32(13), sdr.GetInt32(14));
+                    contactsInfo.Add(contactsinfo);
                 }
             }
 
-            return clientsInfo;
+            return contactsInfo;
         }
         #endregion
 
@@ -123,7 +123,7 @@ namespace CRM.SQLServer
                 for (int i = 1; i < eids.Length - 1; i++)
                 {
                     s += " or 业务员=@业务员" + i;
-                    string b = "业务员" + i; paras[i] = (new SqlParameter(b, eids[i]));
+                    paras[i] = (new SqlParameter("业务员" + i, eids[i]));
                 }
 
                 s += " or 业务员=@业务员" + eids.Length + ")";
@@ -247,7 +247,7 @@ namespace CRM.SQLServer
                 for (int i = 1; i < eids.Length - 1; i++)
                 {
                     s += " or a.业务员=@业务员" + i;
-                    string b = "业务员" + i; paras[i] = (new SqlParameter(b, eids[i]));
+                    paras[i] = (new SqlParameter("业务员" + i, eids[i]));
                 }
 
                 s += " or a.业务员=@业务员" + eids.Length + ")";
