@@ -149,14 +149,14 @@ namespace CRM.SQLServer
                 if (!string.IsNullOrEmpty(RemindTime1) && RemindTime1 != "")
                 {
                     SQL_SELECT_ClientRemindByEids = SQL_SELECT_ClientRemindByEids +
-                                " and 提醒日期>=@添加日期1";
-                    sp[6] = new SqlParameter("添加日期1", RemindTime1);
+                                " and 提醒日期>=@提醒日期1";
+                    sp[6] = new SqlParameter("提醒日期1", RemindTime1);
                 }
                 if (!string.IsNullOrEmpty(RemindTime2) && RemindTime2 != "")
                 {
                     SQL_SELECT_ClientRemindByEids = SQL_SELECT_ClientRemindByEids +
-                        " and 提醒日期<=@添加日期2";
-                    sp[7] = new SqlParameter("添加日期2", RemindTime2);
+                        " and 提醒日期<=@提醒日期2";
+                    sp[7] = new SqlParameter("提醒日期2", RemindTime2);
                 }
 
                 using (SqlDataReader DR = SqlHelper.ExecuteReader(SqlHelper.connstr,
@@ -226,14 +226,14 @@ namespace CRM.SQLServer
                 if (!string.IsNullOrEmpty(RemindTime1) && RemindTime1 != "")
                 {
                     SQL_SELECT_ClientRemindByEids = SQL_SELECT_ClientRemindByEids +
-                                " and 提醒日期>=@添加日期1";
-                    sp[(eids.Length + 5)] = new SqlParameter("添加日期1", RemindTime1);
+                                " and 提醒日期>=@提醒日期1";
+                    sp[(eids.Length + 5)] = new SqlParameter("提醒日期1", RemindTime1);
                 }
                 if (!string.IsNullOrEmpty(RemindTime2) && RemindTime2 != "")
                 {
                     SQL_SELECT_ClientRemindByEids = SQL_SELECT_ClientRemindByEids +
-                        " and 提醒日期<=@添加日期2";
-                    sp[(eids.Length + 6)] = new SqlParameter("添加日期2", RemindTime2);
+                        " and 提醒日期<=@提醒日期2";
+                    sp[(eids.Length + 6)] = new SqlParameter("提醒日期2", RemindTime2);
                 }
                 using (SqlDataReader DR = SqlHelper.ExecuteReader(SqlHelper.connstr,
                     CommandType.Text,
