@@ -20,7 +20,7 @@ namespace CRM.SQLServer
         private const string SQL_SELECT_ClientContactByClientID = " and 客户ID=@客户ID";
         private const string SQL_SELECT_ClientContactByID = " and id=@id";
 
-        private const string SQL_SELECT_ClientContactByCondition="select a.* from 客户联系表 a,客户基本信息表 b where a.客户ID=b.id ";
+        private const string SQL_SELECT_ClientContactByCondition="select a.* from 客户联系表 a,客户基本信息表 b where a.客户ID=b.id and a.cid=@cid ";
 
         private const string OrderBy=" order by 添加日期 desc";
         private const string SQL_ADD_ClientContact = "insert into 客户联系表(cid,客户ID,联系反馈类型,主题,内容描述,需求意向,添加日期,重要程度,是否完成,完成日期,创建日期,业务员,联系方式,进度) values(@cid,@客户ID,@联系反馈类型,@主题,@内容描述,@需求意向,@添加日期,@重要程度,@是否完成,@完成日期,@创建日期,@业务员,@联系方式,@进度)";

@@ -16,7 +16,7 @@ namespace CRM.SQLServer
         const string SQL_SELECT_ClientRemindByCID = " and cid=@cid";
         const string SQL_SELECT_ClientRemindByClientID = " and 客户ID=@客户ID";
         const string SQL_SELECT_ClientRemindByID = " and id=@id";
-        const string SQL_SELECT_ClientRemindByCondition = "select a.* from 客户提醒表 a,客户基本信息表 b where a.客户ID=b.id ";
+        const string SQL_SELECT_ClientRemindByCondition = "select a.* from 客户提醒表 a,客户基本信息表 b where a.客户ID=b.id and a.cid=@cid ";
         const string OrderBy = " order by 提醒日期 desc";
         //添加
         const string SQL_ADD_ClientRemind = "insert into 客户提醒表(cid,客户ID,提醒内容,提醒日期,是否完成,完成日期,创建日期,业务员) values(@cid,@客户ID,@提醒内容,@提醒日期,@是否完成,@完成日期,@创建日期,@业务员)";

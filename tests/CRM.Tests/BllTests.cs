@@ -237,6 +237,8 @@ namespace CRM.Tests
             int[] clients = ThreeClients(cid, sales);
             for (int i = 0; i < 3; i++)
                 bll.ClientContactAdd(Contact(cid, clients[i], int.Parse(sales[i]), new DateTime(2026, 3, 1 + 10 * i), rate: i, feedback: i, contactType: i));
+            // 另一公司同一业务员的联系记录不在本公司的查询之列
+            bll.ClientContactAdd(Contact(NewCid(), clients[0], int.Parse(sales[0]), new DateTime(2026, 3, 1)));
             string[] one = { sales[0] };
             Func<string[], string, string, string, string, IEnumerable<int>> search = (eids, from, to, province, rate) =>
                 bll.GetClientContactByCondition(c, eids, from, to, "", province, "-1", "-1", rate, "-1", "-1").Select(x => x.客户ID).OrderBy(x => x);
@@ -286,6 +288,8 @@ namespace CRM.Tests
             int[] clients = ThreeClients(cid, sales);
             for (int i = 0; i < 3; i++)
                 bll.ClientRemindAdd(Remind(cid, clients[i], int.Parse(sales[i]), new DateTime(2026, 5, 1 + 10 * i)));
+            // 另一公司同一业务员的提醒不在本公司的查询之列
+            bll.ClientRemindAdd(Remind(NewCid(), clients[0], int.Parse(sales[0]), new DateTime(2026, 5, 1)));
             string[] one = { sales[0] };
             Func<string[], string, string, string, string, IEnumerable<string>> search = (eids, from, to, name, salesman) =>
                 bll.GetClientRemindByCondition(c, eids, from, to, name, "-1", "-1", salesman).Select(x => x.提醒内容 + x.客户ID).OrderBy(x => x);
