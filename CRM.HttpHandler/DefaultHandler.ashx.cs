@@ -18,7 +18,7 @@ namespace CRM.HttpHandler
             if (url_ != "")
             {
                 //解析bossname
-                string hostAndPath_ = url_.Replace("http://", "");
+                string hostAndPath_ = url_.Replace("http://", "").Replace("https://", "");
 
                 bossname_ = hostAndPath_.Split('.')[0];
             }

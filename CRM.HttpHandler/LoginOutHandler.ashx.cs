@@ -17,7 +17,7 @@ namespace CRM.HttpHandler
 
             if (url_ != "")
             {
-                string hostAndPath_ = url_.Replace("http://", "");
+                string hostAndPath_ = url_.Replace("http://", "").Replace("https://", "");
 
                 bossname_ = hostAndPath_.Split('.')[0];
             }
