@@ -572,7 +572,7 @@ namespace CRM.Common
         public static string GetIDENTITY(string 列名, string 表名, string 排序)
         {
             string sql = "select top 1 " + 列名 + " from " + 表名 + " order by " + 排序 + " desc";
-            return SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, sql).ToString();
+            return Convert.ToString(SqlHelper.ExecuteScalar(SqlHelper.connstr, CommandType.Text, sql));
         }
         #endregion
 

@@ -199,6 +199,9 @@ namespace CRM.Tests
             types.ClientTypeAdd(new ClientTypeInfo(0, cid, "一", 1));
             types.ClientTypeAdd(new ClientTypeInfo(0, cid, "二", 2));
             Assert.Equal(types.GetClientTypeByCid(cid.ToString()).Max(t => t.ID).ToString(), InitData.GetIDENTITY("id", "客户类型表", "id"));
+            // 还没有记录的表
+            Sql("delete from 页面操作表");
+            Assert.Equal("", InitData.GetIDENTITY("id", "页面操作表", "id"));
 
             var contacts = new CRM.BLL.ClientContact();
             contacts.ClientContactAdd(Contact(cid, 1, 1, new DateTime(2026, 3, 20, 8, 0, 0)));
