@@ -26,7 +26,7 @@ namespace CRM.Common
         public static int RETURN_VALUE;
         public static int NOOFRECORDEFFECTED;
         public static string ERRORMSG;
-        public static string TodaysDate;
+        public static string TodaysDate { get { return DateTime.Now.ToString("dd/MM/yyyy"); } }
         public static readonly string[] CONST_GROUP = new string[18]
         {"A",
 "B",
@@ -46,9 +46,5 @@ namespace CRM.Common
 "P",
 "Q",
 "R"};
-        static CONSTANTVALUE()
-        {
-            TodaysDate = DateTime.Now.ToString("dd/MM/yyyy");
-        }
     }
 }
