@@ -76,11 +76,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
        
         private static string UTF8ByteArrayToString(Byte[] characters)
@@ -123,11 +124,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
         public static DataSet BindZoneCountryStateCity(int Company_Id, int ParentId, string Operation)
         {
@@ -151,11 +153,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
         #region Function To Get EmpName on the basis of EmpID
         public static string GetEmpName(int EMPID)
@@ -177,11 +180,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
 
 
@@ -211,11 +215,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
         /// <summary>
         /// Function to bind all sub Ledger
@@ -240,11 +245,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
         /// <summary>
         /// Function To Return Cash and Bank Account
@@ -272,11 +278,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return null;
         }
         /// <summary>
         /// Function to get the petty cash id of a task
@@ -302,11 +309,12 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
-            return 0;
         }
         /// <summary>
         /// Function to get the details of a ledger
@@ -331,11 +339,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                dtLedgerDetails = null;
+                throw;
             }
             catch (Exception)
             {
-                dtLedgerDetails = null;
+                throw;
             }
             return dtLedgerDetails;
         }
@@ -363,11 +371,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                dtReportingUsers = null;
+                throw;
             }
             catch (Exception)
             {
-                dtReportingUsers = null;
+                throw;
             }
             return dtReportingUsers;
         }
@@ -394,11 +402,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                dtItem = null;
+                throw;
             }
             catch (Exception)
             {
-                dtItem = null;
+                throw;
             }
             return dtItem;
         }
@@ -428,11 +436,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                return null;
+                throw;
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
         /// <summary>
@@ -500,11 +508,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                dtBind = null;
+                throw;
             }
             catch (Exception)
             {
-                dtBind = null;
+                throw;
             }
             return dtBind;
         }
@@ -548,11 +556,11 @@ namespace CRM.Common
             }
             catch (SqlException)
             {
-                dtCostCenter = null;
+                throw;
             }
             catch (Exception)
             {
-                dtCostCenter = null;
+                throw;
             }
             if (dtCostCenter == null || dtCostCenter.Rows.Count == 0)
                 return null;
